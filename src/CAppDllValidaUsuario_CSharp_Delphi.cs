@@ -37,7 +37,7 @@ namespace CAppDllValidaUsuario_CSharp_Delphi
     }
     public class Program
     {
-        [DllImport("Password.dll", EntryPoint = "validausuario4", CharSet = System.Runtime.InteropServices.CharSet.Ansi, CallingConvention = System.Runtime.InteropServices.CallingConvention.StdCall)]
+        [DllImport("Password.dll", EntryPoint = "validausuario4", CharSet = CharSet.Ansi, CallingConvention = CallingConvention.StdCall)]
         public static extern int validausuario4(String usuario_,
                  String password_,
                  String baseusuario_,
@@ -50,7 +50,7 @@ namespace CAppDllValidaUsuario_CSharp_Delphi
             StrWrite Strtofile = new StrWrite();
             // Read on every call; a missing "R" key yields null and the first write throws before
             // validation runs.
-            String R = System.Configuration.ConfigurationManager.AppSettings["R"];
+            String R = ConfigurationManager.AppSettings["R"];
             Strtofile.WriteStr("* Dll CAppDllValidaUsuario_CSharp_Delphi[Ver." + Globales.VersionFecha+ ".Generó:XYZ].", R);
             // Both passwords are masked as "****" so secrets never reach the log.
             Strtofile.WriteStr("Proceso inicializado.Parametros:" + usuario + "-" + "****" + "-" + baseusuario + "-" + "****" + "-" + RutaLog + "-" + Tipo, R);
