@@ -30,9 +30,9 @@ namespace CAppDllValidaUsuario_CSharp_Delphi
         /// </summary>
         public void WriteStr(string S, string R)
         {
-            System.IO.StreamWriter M = System.IO.File.AppendText(R);
-            M.WriteLine(System.DateTime.Now.ToString() + "-" + S);
-            M.Close();
+            System.IO.StreamWriter archivo = System.IO.File.AppendText(R);
+            archivo.WriteLine(System.DateTime.Now.ToString() + "-" + S);
+            archivo.Close();
         }
     }
     public class Program
@@ -55,13 +55,13 @@ namespace CAppDllValidaUsuario_CSharp_Delphi
             // Both passwords are masked as "****" so secrets never reach the log.
             Strtofile.WriteStr("Proceso inicializado.Parametros:" + usuario + "-" + "****" + "-" + baseusuario + "-" + "****" + "-" + RutaLog + "-" + Tipo, R);
             
-            int i = 0;
+            int resultado = 0;
             Strtofile.WriteStr(usuario + "," + RutaLog, R);
             string salida;
             // The native result code is returned unchanged; salida is never logged or returned.
-            i = validausuario4(usuario, password, baseusuario, PasswordSeguridad, out salida, RutaLog, Tipo);
-            Strtofile.WriteStr("Proceso finalizado.Resultado:" + i,R);
-            return i;
+            resultado = validausuario4(usuario, password, baseusuario, PasswordSeguridad, out salida, RutaLog, Tipo);
+            Strtofile.WriteStr("Proceso finalizado.Resultado:" + resultado,R);
+            return resultado;
         }
     }
 }
