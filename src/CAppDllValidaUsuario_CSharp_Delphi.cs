@@ -55,11 +55,10 @@ namespace CAppDllValidaUsuario_CSharp_Delphi
             // Both passwords are masked as "****" so secrets never reach the log.
             Strtofile.WriteStr("Proceso inicializado.Parametros:" + usuario + "-" + "****" + "-" + baseusuario + "-" + "****" + "-" + RutaLog + "-" + Tipo, R);
             
-            int resultado = 0;
             Strtofile.WriteStr(usuario + "," + RutaLog, R);
             string salida;
             // The native result code is returned unchanged; salida is never logged or returned.
-            resultado = validausuario4(usuario, password, baseusuario, PasswordSeguridad, out salida, RutaLog, Tipo);
+            int resultado = validausuario4(usuario, password, baseusuario, PasswordSeguridad, out salida, RutaLog, Tipo);
             Strtofile.WriteStr("Proceso finalizado.Resultado:" + resultado,R);
             return resultado;
         }
