@@ -5,7 +5,7 @@ using System.Configuration;
 namespace CAppDllValidaUsuario_CSharp_Delphi
 {
     /// <summary>
-    /// Holds the build label written into the log banner; R here is never read by the code shown,
+    /// Holds the build label written into the log banner; R is never read,
     /// the log path comes from configuration instead.
     /// </summary>
     class Globales
